@@ -189,7 +189,12 @@ namespace Wireless_Settings.WSET_Info
                     catch (Exception ex)
                     {
                         LogOut.Error("Exception : {0}", ex);
-                        return false;
+                        // Mono keeps a named mutex inside the process that made it, so under Unix
+                        // the service's mutex is never seen here; this process's own one still
+                        // serialises its calls.
+                        if (Environment.OSVersion.Platform != PlatformID.Unix)
+                            return false;
+                        ipcMutex = new Mutex(false, IPC_MUTEX_NAME);
                     }
                 }
 

@@ -46,10 +46,10 @@ namespace Wireless_Settings_DIALOG2
         AssemblyTitleAttribute asm_title;
 
         /// <summary>
-        /// FREQ_TYPE_MASTER means the band was not read with mode 1, and Save_and_ChangeState then
+        /// DEV_BAND_FREQ_HIDE means the band was not read with mode 1, and Save_and_ChangeState then
         /// writes nothing.
         /// </summary>
-        private RET_DEV_FREQ_TYPE iSaveFreqType = RET_DEV_FREQ_TYPE.FREQ_TYPE_MASTER;
+        private RET_DEV_FREQ_TYPE iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_HIDE;
 
         string BtMngProcessName;
         string BtMngPath;
@@ -148,6 +148,9 @@ namespace Wireless_Settings_DIALOG2
                 settings_active_data = 0;
 
                 asm_title = (AssemblyTitleAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyTitleAttribute));
+
+                // スイッチの確認とタスクトレイ常駐アイコンの起動 (結果は問わない)
+                CheckStartCondition();
 
                 InitializeComponent();
 
@@ -249,6 +252,12 @@ namespace Wireless_Settings_DIALOG2
             groupBox.Height = VALUE_ADD_HEIGHT;
             checkbox_top = groupBox.Top;
 
+            // 装置の状態を読み込み、ワイヤレスLANのチェックボックスをグループボックスの上に表示
+            CheckDeviceStatus();
+            checkBox_wlan.Visible = true;
+            checkBox_wlan.Top = checkbox_top;
+            groupBox.Top += VALUE_ADD_HEIGHT;
+
             // Any non-zero result aborts construction through the exception below.
             if (CheckTheTypeOfWireless() == 0)
             {
@@ -337,21 +346,21 @@ namespace Wireless_Settings_DIALOG2
                 // instead of saving.
                 rdoBtn_outerior.Checked = false;
                 rdoBtn_interior.Checked = false;
-                // iSaveFreqType leaves FREQ_TYPE_MASTER only when mode is 1. It becomes
-                // FREQ_TYPE_XX if the band matches neither radio button, and a write can still be
+                // iSaveFreqType leaves DEV_BAND_FREQ_HIDE only when mode is 1. It becomes
+                // DEV_BAND_FREQ_UNKNOWN if the band matches neither radio button, and a write can still be
                 // attempted then.
                 if (mode == 1)
                 {
-                    this.iSaveFreqType = RET_DEV_FREQ_TYPE.FREQ_TYPE_XX;
-                    if (oInfo.Band == RET_DEV_FREQ_TYPE.FREQ_TYPE_2ABG)
+                    this.iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_UNKNOWN;
+                    if (oInfo.Band == RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO)
                     {
                         rdoBtn_interior.Checked = true;
-                        this.iSaveFreqType = RET_DEV_FREQ_TYPE.FREQ_TYPE_2ABG;
+                        this.iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
                     }
-                    else if (oInfo.Band == RET_DEV_FREQ_TYPE.FREQ_TYPE_2BG)
+                    else if (oInfo.Band == RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24)
                     {
                         rdoBtn_outerior.Checked = true;
-                        this.iSaveFreqType = RET_DEV_FREQ_TYPE.FREQ_TYPE_2BG;
+                        this.iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
                     }
                 }
             }
@@ -444,9 +453,9 @@ namespace Wireless_Settings_DIALOG2
         private void CheckDlgStatus()
         {
             // 設定用ステータスを更新
-            settings_active_data = 0;
-            // settings_active_data carries only the WLAN bit, but the comparison is against the
-            // whole of current_data, so any other bit set there also counts as a change.
+            // Only the WLAN bit comes from a check box; the other devices keep their current bits,
+            // so that SetDeviceStatus leaves them as they are.
+            settings_active_data = current_data & ~VALUE_WLAN;
             if (checkBox_wlan.Checked)
             {
                 settings_active_data++;
@@ -475,20 +484,20 @@ namespace Wireless_Settings_DIALOG2
 
             int status = 0;
 
-            if (this.iSaveFreqType != RET_DEV_FREQ_TYPE.FREQ_TYPE_MASTER)
+            if (this.iSaveFreqType != RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_HIDE)
             {
                 // 設定情報を取得
-                RET_DEV_FREQ_TYPE eButtonType = RET_DEV_FREQ_TYPE.FREQ_TYPE_XX;
+                RET_DEV_FREQ_TYPE eButtonType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_UNKNOWN;
                 if (rdoBtn_interior.Checked == true)
                 {
-                    eButtonType = RET_DEV_FREQ_TYPE.FREQ_TYPE_2ABG;
-                    this.info.Band = RET_DEV_FREQ_TYPE.FREQ_TYPE_2ABG;
+                    eButtonType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
+                    this.info.Band = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
 
                 }
                 else if (rdoBtn_outerior.Checked == true)
                 {
-                    eButtonType = RET_DEV_FREQ_TYPE.FREQ_TYPE_2BG;
-                    this.info.Band = RET_DEV_FREQ_TYPE.FREQ_TYPE_2BG;
+                    eButtonType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
+                    this.info.Band = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
                 }
                 else
                 {
@@ -520,6 +529,14 @@ namespace Wireless_Settings_DIALOG2
                 }
             }
 
+
+            // 装置の状態を変更
+            if (settings_active_data != current_data)
+            {
+                SetDeviceStatus(current_data);
+                current_data = settings_active_data;
+                button_apply.Enabled = false;
+            }
 
             // OK/キャンセルボタンを消す
             if (fRet == false)

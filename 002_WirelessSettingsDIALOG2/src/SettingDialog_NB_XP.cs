@@ -53,9 +53,9 @@ namespace Wireless_Settings_DIALOG2
         private int device_condition;
         private int checkbox_top = 77;
         /// <summary>
-        /// This stays NOT_SET unless the device reports WSET_FREQ_AREA at open.
+        /// This stays DEV_BAND_FREQ_HIDE unless the device reports WSET_FREQ_AREA at open.
         /// </summary>
-        private RET_DEV_FREQ_TYPE iSaveFreqType = RET_DEV_FREQ_TYPE.NOT_SET;
+        private RET_DEV_FREQ_TYPE iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_HIDE;
         private AssemblyTitleAttribute asm_title;
 
         private string BtMngProcessName;
@@ -316,18 +316,18 @@ namespace Wireless_Settings_DIALOG2
                 if (pRegion == (int)(WSET_RET_TBL.WSET_FREQ_AREA))
                 {
                     //初期化
-                    iSaveFreqType = RET_DEV_FREQ_TYPE.UNKNOWN;
+                    iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_UNKNOWN;
 
                     // Set WLAN Region data (2.4GHz or 5.0GHz 屋内モード|屋外モード)
-                    if (item.Band == RET_DEV_FREQ_TYPE.CALTETIX_mode_2400_5000)
+                    if (item.Band == RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO)
                     {
                         this.rdoBtn_interior.Checked = true;
-                        iSaveFreqType = RET_DEV_FREQ_TYPE.CALTETIX_mode_2400_5000;
+                        iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
                     }
-                    else if (item.Band == RET_DEV_FREQ_TYPE.CALTETIX_mode_2400)
+                    else if (item.Band == RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24)
                     {
                         this.rdoBtn_outerior.Checked = true;
-                        iSaveFreqType = RET_DEV_FREQ_TYPE.CALTETIX_mode_2400;
+                        iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
                     }
                 }
             }
@@ -443,22 +443,22 @@ namespace Wireless_Settings_DIALOG2
             bool bFreqSet = false; //2.4G帯域設定の要否判定
             int nRet = 0;
 
-            // NOT_SET means the device did not report WSET_FREQ_AREA at open. In that case no band
+            // DEV_BAND_FREQ_HIDE means the device did not report WSET_FREQ_AREA at open. In that case no band
             // is written, and the method returns true without the wait notice.
-            if (iSaveFreqType != RET_DEV_FREQ_TYPE.NOT_SET)
+            if (iSaveFreqType != RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_HIDE)
             {
-                RET_DEV_FREQ_TYPE pRadio = RET_DEV_FREQ_TYPE.UNKNOWN;
+                RET_DEV_FREQ_TYPE pRadio = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_UNKNOWN;
 
                 // Get Set value
                 if (this.rdoBtn_interior.Checked)
                 {
-                    pRadio = RET_DEV_FREQ_TYPE.CALTETIX_mode_2400_5000;
-                    info.Band = RET_DEV_FREQ_TYPE.CALTETIX_mode_2400_5000;
+                    pRadio = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
+                    info.Band = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
                 }
                 else if (this.rdoBtn_outerior.Checked)
                 {
-                    pRadio = RET_DEV_FREQ_TYPE.CALTETIX_mode_2400;
-                    info.Band = RET_DEV_FREQ_TYPE.CALTETIX_mode_2400;
+                    pRadio = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
+                    info.Band = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
                 }
                 else
                 {

@@ -169,6 +169,15 @@ namespace Wireless_Settings_DIALOG2
                         break;
                 }
             }
+            catch (NotImplementedException)
+            {
+                // Mono under Unix has no service control manager; there the service runs when its
+                // IPC server answers.
+                IpcClient client = new IpcClient();
+                client.WlanGetDeviceState();
+                ret = client.IsConnected;
+                client.Dispose();
+            }
             catch(Exception ex)
             {
                 LogOut.Error("Exception : {0}", ex);
