@@ -5,7 +5,8 @@
  * set is the state that is read back. The starting state comes from the environment variable
  * WSET_DEV, e.g. "sw=1,wlan=1,bt=1,btrad=1,vender=1,wusb=1,wusbrad=1,hsdpa=1,hsdparad=0,fail=0":
  * sw is the wireless switch (0 off, 1 on, 2 fault), the others 1 for present or on; fail=1 makes
- * every Set call fail. Return codes: 0 off, 1 on, 2 fault, 3 ok.
+ * every Set call fail. A changed WSET_DEV is read again at the next call. Return codes: 0 off,
+ * 1 on, 2 fault, 3 ok.
  */
 #include <stdlib.h>
 #include <string.h>
@@ -13,7 +14,7 @@
 
 enum { OFF = 0, ON = 1, FAULT = 2, OK = 3 };
 
-static int loaded;
+static char loaded[256];
 static int sw = ON, wlan = ON, bt = ON, btrad = ON, vender = 1, wusb = ON, wusbrad = ON,
            hsdpa = ON, hsdparad = ON, fail = 0;
 
@@ -25,9 +26,9 @@ static void load(void)
     char name[16];
     int value, used, i;
 
-    if (loaded)
+    if (env == NULL || strcmp(env, loaded) == 0)
         return;
-    loaded = 1;
+    strncpy(loaded, env, sizeof loaded - 1);
     while (env && sscanf(env, "%15[a-z]=%d%n", name, &value, &used) == 2) {
         for (i = 0; i < 10; i++)
             if (strcmp(name, names[i]) == 0)
