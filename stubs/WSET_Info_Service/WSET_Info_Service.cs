@@ -76,6 +76,7 @@ namespace Wireless_Settings.WSET_Info.Stubs
             iconView = show;
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\CALTETIX\NECWSET"))
                 key.SetValue("TaskIcon", show ? 1 : 0, RegistryValueKind.DWord);
+            Registry.LocalMachine.Flush();
             Console.WriteLine("WlanSetTaskTrayIcon show={0}", show);
             return true;
         }
