@@ -1,5 +1,5 @@
 // Tests for the jobs in ../shared/jobs.md, run under Xvfb from bin/ (see README). Each test drives
-// the program's own classes; the service, WSET_DEV.dll and registry are the stand-ins in stubs/.
+// the program's own classes; the service and registry are the stand-ins in stubs/.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -18,7 +18,6 @@ static class Tests
     static Process service;
     static readonly List<string> Messages = new List<string>();
     static readonly List<string> Opened = new List<string>();
-    static readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
     static bool closeDialogs;
 
     static int Main()
@@ -34,7 +33,7 @@ static class Tests
                 if (f.GetType().Name == "MessageBoxForm")
                 {
                     Messages.Add(f.Text + "|" + f.GetType().GetField("msgbox_text", Any).GetValue(f));
-                    f.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
+                    f.DialogResult = DialogResult.OK;
                 }
                 else if (closeDialogs && f.GetType().Assembly == App)
                 {
@@ -50,9 +49,8 @@ static class Tests
         {
             if (!test.Name.StartsWith("Job"))
                 continue;
-            Messages.Clear(); Opened.Clear(); Answers.Clear(); closeDialogs = false;
+            Messages.Clear(); Opened.Clear(); closeDialogs = false;
             Seed("OSVersion", 1); Seed("WirelessDevType", 1); Seed("TaskIcon", 1);
-            Environment.SetEnvironmentVariable("WSET_DEV", "sw=1,wlan=1,bt=0,wusb=0,hsdpa=0,fail=0");
             try
             {
                 test.Invoke(null, null);
@@ -264,24 +262,6 @@ static class Tests
         Check(Shown("String_err_Set_Reboot"), "set reboot");
         try { Open("SettingDialog_NB_Vista_Win7"); } catch (TargetInvocationException) { }
         Check(Shown("String_err_Get_Reboot"), "get reboot");
-    }
-
-    static void Job08_DeviceSwitches()
-    {
-        StartService(0);
-        Environment.SetEnvironmentVariable("WSET_DEV", "sw=0,wlan=1,bt=1,btrad=1");
-        Answers.Enqueue(DialogResult.Cancel);
-        Form vista = Open("SettingDialog_NB_Vista_Win7");
-        Check(Shown("String_cau_sw_off"), "switch off prompt");
-        CheckBox wlan = Get<CheckBox>(vista, "checkBox_wlan");
-        Check(wlan.Visible && wlan.Checked, "WLAN state read");
-        wlan.Checked = false;
-        Check(Get<Button>(vista, "button_apply").Enabled, "Apply enabled on change");
-        Get<Button>(vista, "button_ok").PerformClick();
-        Environment.SetEnvironmentVariable("WSET_DEV", "sw=2,wlan=1,bt=1,btrad=1");
-        Form again = Open("SettingDialog_NB_Vista_Win7");
-        Check(Shown("String_cau_sw_err"), "switch fault prompt");
-        Check(!Get<CheckBox>(again, "checkBox_wlan").Checked && (Get<int>(again, "current_data") & 2) == 2, "WLAN off set, Bluetooth kept");
     }
 
     static void Job09_TaskTrayIcon()

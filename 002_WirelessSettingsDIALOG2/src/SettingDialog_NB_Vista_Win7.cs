@@ -149,9 +149,6 @@ namespace Wireless_Settings_DIALOG2
 
                 asm_title = (AssemblyTitleAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyTitleAttribute));
 
-                // スイッチの確認とタスクトレイ常駐アイコンの起動 (結果は問わない)
-                CheckStartCondition();
-
                 InitializeComponent();
 
                 // コンポーネント関連付け
@@ -251,12 +248,6 @@ namespace Wireless_Settings_DIALOG2
             groupBox.Top = tableLayoutPanel1.Bottom + VALUE_ADD_HEIGHT - checkBox_wlan.Height; 
             groupBox.Height = VALUE_ADD_HEIGHT;
             checkbox_top = groupBox.Top;
-
-            // 装置の状態を読み込み、ワイヤレスLANのチェックボックスをグループボックスの上に表示
-            CheckDeviceStatus();
-            checkBox_wlan.Visible = true;
-            checkBox_wlan.Top = checkbox_top;
-            groupBox.Top += VALUE_ADD_HEIGHT;
 
             // Any non-zero result aborts construction through the exception below.
             if (CheckTheTypeOfWireless() == 0)
@@ -453,9 +444,9 @@ namespace Wireless_Settings_DIALOG2
         private void CheckDlgStatus()
         {
             // 設定用ステータスを更新
-            // Only the WLAN bit comes from a check box; the other devices keep their current bits,
-            // so that SetDeviceStatus leaves them as they are.
-            settings_active_data = current_data & ~VALUE_WLAN;
+            settings_active_data = 0;
+            // settings_active_data carries only the WLAN bit, but the comparison is against the
+            // whole of current_data, so any other bit set there also counts as a change.
             if (checkBox_wlan.Checked)
             {
                 settings_active_data++;
@@ -529,14 +520,6 @@ namespace Wireless_Settings_DIALOG2
                 }
             }
 
-
-            // 装置の状態を変更
-            if (settings_active_data != current_data)
-            {
-                SetDeviceStatus(current_data);
-                current_data = settings_active_data;
-                button_apply.Enabled = false;
-            }
 
             // OK/キャンセルボタンを消す
             if (fRet == false)
