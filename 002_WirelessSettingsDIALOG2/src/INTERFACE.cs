@@ -60,4 +60,12 @@ namespace Wireless_Settings.INTERFACE
     {
         WLAN_WAN_STATE_ON = 1
     }
+
+    /// <summary>タスクトレイアイコン制御と設定ダイアログの間のウィンドウメッセージ (WM_USER + n)</summary>
+    public enum WSETMessage
+    {
+        WSET_MSG_SETTING_DIALOG_CLOSE = 0x0400 + 0x0065,
+        WSET_MSG_ICON_SHOW_ON = 0x0400 + 0x0066,
+        WSET_MSG_ICON_SHOW_OFF = 0x0400 + 0x0067
+    }
 }

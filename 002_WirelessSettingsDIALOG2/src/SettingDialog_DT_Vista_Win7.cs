@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Reflection;
 using System.Windows.Forms;
 using Wireless_Settings.WSET_Info;
+using Wireless_Settings.INTERFACE;
 
 namespace Wireless_Settings_DIALOG2{
 
@@ -392,16 +393,16 @@ namespace Wireless_Settings_DIALOG2{
                     // 2.4GHz-only.
                     if (frequency_type == 1)
                     {
-                        iSaveFreqType = RET_DEV_FREQ_TYPE.FREQ_UNSPECIFIED;
-                        if (info.Band == RET_DEV_FREQ_TYPE.FREQ_INTERNAL)
+                        iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_UNKNOWN;
+                        if (info.Band == RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO)
                         {
                             rdoBtn_interior.Checked = true;
-                            iSaveFreqType = RET_DEV_FREQ_TYPE.FREQ_INTERNAL;
+                            iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
                         }
-                        else if (info.Band == RET_DEV_FREQ_TYPE.FREQ_EXTERNAL) 
+                        else if (info.Band == RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24) 
                         {
                             rdoBtn_outerior.Checked = true;
-                            iSaveFreqType = RET_DEV_FREQ_TYPE.FREQ_EXTERNAL;
+                            iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
                         }
                         rdoBtn_outerior.Visible = true;
                         rdoBtn_interior.Visible = true;
@@ -589,20 +590,20 @@ namespace Wireless_Settings_DIALOG2{
                 {
 
                     //Wireless LANデバイス情報を取得する
-                    RET_DEV_FREQ_TYPE tempFreqType = RET_DEV_FREQ_TYPE.FREQ_UNSPECIFIED;
+                    RET_DEV_FREQ_TYPE tempFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_UNKNOWN;
 
                     //切替が可能な場合
                     if (rdoBtn_interior.Checked)
                     {
-                        tempFreqType          = RET_DEV_FREQ_TYPE.FREQ_INTERNAL;
-                        info.Band             = RET_DEV_FREQ_TYPE.FREQ_INTERNAL;
+                        tempFreqType          = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
+                        info.Band             = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
 
                     }
 
                     else if (rdoBtn_outerior.Checked)
                     {
-                        tempFreqType = RET_DEV_FREQ_TYPE.FREQ_EXTERNAL;
-                        info.Band    = RET_DEV_FREQ_TYPE.FREQ_EXTERNAL;
+                        tempFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
+                        info.Band    = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
                     }
 
                     //Wireless LAN的周波数接続モードが未選択

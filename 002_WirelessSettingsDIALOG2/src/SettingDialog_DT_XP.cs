@@ -142,9 +142,9 @@ namespace Wireless_Settings_DIALOG2
         private Wireless_Settings.WSET_Info.WlanInfoItem info;   // 保存する周波数情報
 
         /// <summary>
-        /// Stays UNKNOWN when frequency information is unavailable, and the band is then not saved.
+        /// Stays DEV_BAND_FREQ_HIDE when frequency information is unavailable, and the band is then not saved.
         /// </summary>
-        Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE iSaveFreqType = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.UNKNOWN;   // 起動時に接続していたバンドタイプ
+        Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE iSaveFreqType = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_HIDE;   // 起動時に接続していたバンドタイプ
 
         public SettingDialog_DT_XP()
         {
@@ -367,21 +367,21 @@ namespace Wireless_Settings_DIALOG2
                 rdoBtn_outerior.Checked = false;
                 rdoBtn_interior.Checked = false;
                 // ib_freq == 1 means band information is available; setting iSaveFreqType to
-                // INVALID moves it off UNKNOWN, which enables band saving in Save_and_ChangeState.
+                // DEV_BAND_FREQ_UNKNOWN moves it off DEV_BAND_FREQ_HIDE, which enables band saving in Save_and_ChangeState.
                 if (ib_freq == 1)
                 {
                     // 前回値を初期化
-                    iSaveFreqType = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.INVALID;
+                    iSaveFreqType = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_UNKNOWN;
 
-                    if (Item.Band == Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.TYPE_5GHz)
+                    if (Item.Band == Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO)
                     {
                         rdoBtn_interior.Checked = true;
-                        iSaveFreqType = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.TYPE_5GHz;
+                        iSaveFreqType = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
                     }
-                    else if (Item.Band == Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.TYPE_2_4GHz)
+                    else if (Item.Band == Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24)
                     {
                         rdoBtn_outerior.Checked = true;
-                        iSaveFreqType = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.TYPE_2_4GHz;
+                        iSaveFreqType = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
                     }
                     
                     // 詳細情報のON/OFF設定()
@@ -555,24 +555,24 @@ namespace Wireless_Settings_DIALOG2
             bool b_change = false;
             int ib_freq = 0;
             // Band handling runs only when WLAN is checked and the band was read at startup;
-            // iSaveFreqType stays UNKNOWN when the device gave no band information.
-            if ((checkBox_wlan.Checked == true) && iSaveFreqType != Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.UNKNOWN)
+            // iSaveFreqType stays DEV_BAND_FREQ_HIDE when the device gave no band information.
+            if ((checkBox_wlan.Checked == true) && iSaveFreqType != Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_HIDE)
             {
                 // 周波数情報が取得できていたら
-                Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE w_save_mode = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.INVALID; 
+                Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE w_save_mode = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_UNKNOWN; 
 
                 // 指定された周波数の条件取得
                 if (rdoBtn_interior.Checked)
                 {
                     // 5GHz と 2.4GHz 両条件
-                    w_save_mode = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.TYPE_5GHz;
-                    info.Band = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.TYPE_5GHz;
+                    w_save_mode = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
+                    info.Band = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
                 }
                 else if (rdoBtn_outerior.Checked)
                 {
                     // 2.4GHz 固定
-                    w_save_mode = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.TYPE_2_4GHz;
-                    info.Band = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.TYPE_2_4GHz;
+                    w_save_mode = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
+                    info.Band = Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
                 }
                 else
                 {

@@ -21,6 +21,7 @@ namespace Wireless_Settings_DIALOG2
     using System.Threading;
     using System.Windows.Forms;
     using Wireless_Settings.WSET_Info;
+    using Wireless_Settings.INTERFACE;
     using Wireless_Settings_DIALOG2.Properties;
 
     /// <summary>
@@ -588,7 +589,7 @@ namespace Wireless_Settings_DIALOG2
         /// <summary>
         /// 保存時の周波数情報を保持するクラス
         /// </summary>
-        RET_DEV_FREQ_TYPE iSaveFreqType = RET_DEV_FREQ_TYPE.NONE;
+        RET_DEV_FREQ_TYPE iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_HIDE;
         #endregion
 
 
@@ -744,9 +745,9 @@ namespace Wireless_Settings_DIALOG2
 
             int component_height;
             // CheckTheTypeOfWireless also sets the initial radio checks and iSaveFreqType; any
-            // result other than IEEE80211 (errors already reported there) leads to the throw
+            // result other than SUCCESS (errors already reported there) leads to the throw
             // below.
-            if (CheckTheTypeOfWireless() == (int)RET_DEV_FREQ_TYPE.IEEE80211)
+            if (CheckTheTypeOfWireless() == (int)RET_INTERFACE.SUCCESS)
             { //ワイヤレスLAN利用時、ラジオボタンをvisibleにして表示
                 this.rdoBtn_interior.Visible = true; //IEEE802.11
                 this.rdoBtn_outerior.Visible = true; //IEEE802.11
@@ -817,10 +818,10 @@ namespace Wireless_Settings_DIALOG2
         /// <returns></returns>
         private int CheckTheTypeOfWireless()
         {
-            // Both start as ERROR; ret receives the status code of the query and ret_value the
+            // Both start as ERROR (-1); ret receives the status code of the query and ret_value the
             // reported section type.
-            int ret = (int)RET_DEV_FREQ_TYPE.ERROR;
-            int ret_value = (int)RET_DEV_FREQ_TYPE.ERROR;
+            int ret = (int)RET_INTERFACE.ERROR;
+            int ret_value = (int)RET_INTERFACE.ERROR;
 
             try
             {
@@ -834,31 +835,31 @@ namespace Wireless_Settings_DIALOG2
                 // A failed query reports either lack of support or a general read failure, chosen
                 // from ret_value.
                 if (ret 
-                    == (int)RET_DEV_FREQ_TYPE.ERROR)
+                    == (int)RET_INTERFACE.ERROR)
                 {
                     // ワイヤレスLAN 取得失敗の場合はラジオボタン選択わからずで復帰
-                    if (ret_value == (int)RET_WLAN_INFO.NO_SUPPORT)
+                    if (ret_value == (int)WSET_RET_TBL.WSET_NOLAN)
                     {
                         MessageBox.Show(Resources.String_err_NoSupport,
                           this.asm_title.Title);
                         // Every failure path returns ERROR, which makes CreateDlgDesign throw.
-                        return (int)RET_DEV_FREQ_TYPE.ERROR;
+                        return (int)RET_INTERFACE.ERROR;
                     }
                     else
                     {
                         MessageBox.Show(Resources.String_err_GetInfoFail,
                                   this.asm_title.Title);
-                        return (int)RET_DEV_FREQ_TYPE.ERROR;
+                        return (int)RET_INTERFACE.ERROR;
                     }
                 }
                 else if (ret 
-                    == (int)RET_DEV_FREQ_TYPE.REBOOT)
+                    == (int)RET_INTERFACE.SERVICE_NOT_RUNNING)
                 {
-                    // A REBOOT status is also treated as a failure at startup, after telling the
+                    // A SERVICE_NOT_RUNNING status is also treated as a failure at startup, after telling the
                     // user.
                     MessageBox.Show(Resources.String_err_Get_Reboot,
                           this.asm_title.Title);
-                    return (int)RET_DEV_FREQ_TYPE.ERROR;
+                    return (int)RET_INTERFACE.ERROR;
                 }
                 else
                 {
@@ -869,26 +870,26 @@ namespace Wireless_Settings_DIALOG2
                     rdoBtn_interior.Checked = false;
 
                     // 取得成功した場合
-                    if (ret_value == (int)RET_WLAN_INFO.IEEE80211)
+                    if (ret_value == (int)WSET_RET_TBL.WSET_FREQ_AREA)
                     {
 
                         //保存周波数情報初期化
-                        this.iSaveFreqType = RET_DEV_FREQ_TYPE.ERROR;
+                        this.iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_UNKNOWN;
 
                         //ラジオボタンチェック状態を制御する
-                        if ((int)info.Band == (int)RET_DEV_FREQ_TYPE.IEEE80211_1)
+                        if ((int)info.Band == (int)RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO)
                         {
-                            // Band IEEE80211_1 maps to the indoor button (2.4 and 5 GHz) and
-                            // IEEE80211_0 to the outdoor button (2.4 GHz only); iSaveFreqType
+                            // Band DEV_BAND_FREQ_AUTO maps to the indoor button (2.4 and 5 GHz) and
+                            // DEV_BAND_FREQ_OFDM24 to the outdoor button (2.4 GHz only); iSaveFreqType
                             // records which one was found.
                             this.rdoBtn_interior.Checked = true;
-                            this.iSaveFreqType = RET_DEV_FREQ_TYPE.IEEE80211_1;
+                            this.iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
 
                         }
-                        else if ((int)info.Band == (int)RET_DEV_FREQ_TYPE.IEEE80211_0)
+                        else if ((int)info.Band == (int)RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24)
                         {
                             this.rdoBtn_outerior.Checked = true;
-                            this.iSaveFreqType = RET_DEV_FREQ_TYPE.IEEE80211_0;
+                            this.iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
 
                         }
 
@@ -901,11 +902,11 @@ namespace Wireless_Settings_DIALOG2
                 // failure.
                 MessageBox.Show(Resources.String_err_GetInfoFail,
                                   this.asm_title.Title);
-                return (int)RET_DEV_FREQ_TYPE.ERROR;
+                return (int)RET_INTERFACE.ERROR;
             }
 
             // On success this is the status code from GetWLanFreqInfo, which CreateDlgDesign
-            // compares with IEEE80211.
+            // compares with SUCCESS.
             return ret; 
         } 
 
@@ -1262,24 +1263,24 @@ namespace Wireless_Settings_DIALOG2
             int ret;
 
             //ワイヤレスLAN利用時のみ、取得結果と比較する
-            if (this.iSaveFreqType != RET_DEV_FREQ_TYPE.NONE)
+            if (this.iSaveFreqType != RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_HIDE)
             {
                 // Reached only after CheckTheTypeOfWireless found an IEEE 802.11 adapter, which
-                // set iSaveFreqType away from NONE.
-                RET_DEV_FREQ_TYPE iSelFreqType = RET_DEV_FREQ_TYPE.ERROR;
+                // set iSaveFreqType away from DEV_BAND_FREQ_HIDE.
+                RET_DEV_FREQ_TYPE iSelFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_UNKNOWN;
                 //ラジオボタンチェック状態を制御する
                 if (this.rdoBtn_interior.Checked)
                 {
-                    iSelFreqType = RET_DEV_FREQ_TYPE.IEEE80211_1;
+                    iSelFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
                     // The choice is stored both for comparison and in the field info, which is
                     // what is later written to the adapter.
-                    this.info.Band = RET_DEV_FREQ_TYPE.IEEE80211_1;
+                    this.info.Band = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
 
                 }
                 else if (this.rdoBtn_outerior.Checked)
                 {
-                    iSelFreqType = RET_DEV_FREQ_TYPE.IEEE80211_0;
-                    this.info.Band = RET_DEV_FREQ_TYPE.IEEE80211_0;
+                    iSelFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
+                    this.info.Band = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
                 }
                 else //エラー文出して終了
                 {
@@ -1297,7 +1298,7 @@ namespace Wireless_Settings_DIALOG2
 
                 ret = WirelessLanInfo.GetWLanFreqInfo(out ret_section, ref info);
 
-                if (ret == (int)RET_DEV_FREQ_TYPE.ERROR)
+                if (ret == (int)RET_INTERFACE.ERROR)
                 {
                     MessageBox.Show(Resources.String_err_SetDevFail,
                         this.asm_title.Title);
@@ -1306,7 +1307,7 @@ namespace Wireless_Settings_DIALOG2
                     // after the message.
                     return true;
                 }
-                else if (ret == (int)RET_DEV_FREQ_TYPE.REBOOT)
+                else if (ret == (int)RET_INTERFACE.SERVICE_NOT_RUNNING)
                 {
                     MessageBox.Show(Resources.String_err_Set_Reboot,
                       this.asm_title.Title);
@@ -1371,7 +1372,7 @@ namespace Wireless_Settings_DIALOG2
 
 
                 // 将来関数から設定をする。
-                if (ret == (int)RET_DEV_FREQ_TYPE.ERROR)
+                if (ret == (int)RET_INTERFACE.ERROR)
                 {
                     MessageBox.Show(Resources.String_err_SetDevFail,
                         this.asm_title.Title);
@@ -1380,7 +1381,7 @@ namespace Wireless_Settings_DIALOG2
                     // hidden controls.
                     return true; //周波数設定の失敗は通常起こらないので、メッセージを出力し、終了する
                 }
-                else if (ret == (int)RET_DEV_FREQ_TYPE.REBOOT)
+                else if (ret == (int)RET_INTERFACE.SERVICE_NOT_RUNNING)
                 {
                     MessageBox.Show(Resources.String_err_Set_Reboot,
                       this.asm_title.Title);

@@ -17,6 +17,7 @@ using System.Reflection;
 using System.Threading;
 
 using Wireless_Settings.WSET_Info;
+using Wireless_Settings.INTERFACE;
 
 namespace Wireless_Settings_DIALOG2
 {
@@ -360,9 +361,9 @@ namespace Wireless_Settings_DIALOG2
 
 		/// <summary>
 		/// When the read succeeds, returns the GetWLanFreqInfo result, which CreateDlgDesign
-		/// expects to be 0. Returns RET_DEV_RESULT.FAIL after a message for no device, a read
+		/// expects to be 0. Returns RET_INTERFACE.ERROR after a message for no device, a read
 		/// failure, a reboot request or an exception. A radio button is checked only when the
-		/// reported type equals RET_DEV_SET.ON and the band is TYPE23 (indoor) or TYPE2 (outdoor).
+		/// reported type equals WSET_RET_TBL.WSET_FREQ_AREA and the band is DEV_BAND_FREQ_AUTO (indoor) or DEV_BAND_FREQ_OFDM24 (outdoor).
 		/// </summary>
 		private int CheckTheTypeOfWireless()
 		{
@@ -375,30 +376,30 @@ namespace Wireless_Settings_DIALOG2
 				// WLANモードの取得
 				iResult = WirelessLanInfo.GetWLanFreqInfo(out iNowFreqType, ref stWlanItem);
 
-				if (iResult == (int)RET_DEV_RESULT.FAIL)
+				if (iResult == (int)RET_INTERFACE.ERROR)
 				{
 					// 取得失敗の場合
-					if (iNowFreqType == (int)RET_DEV_FREQ_TYPE.NOT_DEVICE )
+					if (iNowFreqType == (int)WSET_RET_TBL.WSET_NOLAN )
 					{
 						// 対応デバイスなしの場合
 						// 対応デバイスがありません。
 						MessageBox.Show(Wireless_Settings_DIALOG2.Properties.Resources.String_err_NoSupport, asm_title.Title);
-						return (int)RET_DEV_RESULT.FAIL;
+						return (int)RET_INTERFACE.ERROR;
 					}
 					else
 					{
 						//設定情報の取得失敗の場合
 						// 設定情報の取得に失敗しました。
 						MessageBox.Show(Wireless_Settings_DIALOG2.Properties.Resources.String_err_GetInfoFail, asm_title.Title);
-						return (int)RET_DEV_RESULT.FAIL;
+						return (int)RET_INTERFACE.ERROR;
 					}
 				}
-				else if (iResult == (int)RET_DEV_RESULT.REBOOT)
+				else if (iResult == (int)RET_INTERFACE.SERVICE_NOT_RUNNING)
 				{
 					//アクセサリのOn/Offの部分を再起動要求
 					// 設定変更後、再起動する必要があります。
 					MessageBox.Show(Wireless_Settings_DIALOG2.Properties.Resources.String_err_Get_Reboot, asm_title.Title);
-					return (int)RET_DEV_RESULT.FAIL;
+					return (int)RET_INTERFACE.ERROR;
 				}
 
 				// Both are cleared first, so an unrecognised band leaves no preset choice.
@@ -406,23 +407,23 @@ namespace Wireless_Settings_DIALOG2
 				rdoBtn_interior.Checked = false;
 
 				// 取得成功ならラジオボタン表示
-				if (iNowFreqType == (int)RET_DEV_SET.ON)
+				if (iNowFreqType == (int)WSET_RET_TBL.WSET_FREQ_AREA)
 				{
 					// 表示前に保持する処理
-					iSaveFreqType = RET_DEV_FREQ_TYPE.ERROR;
+					iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_UNKNOWN;
 
 					// iSaveFreqType has now left its -2 sentinel, so Save_and_ChangeState will
-					// demand a selection; a band other than TYPE23 or TYPE2 keeps the ERROR value
+					// demand a selection; a band other than AUTO or OFDM24 keeps the UNKNOWN value
 					// with nothing checked.
-					if (stWlanItem.Band == RET_DEV_FREQ_TYPE.TYPE23)
+					if (stWlanItem.Band == RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO)
 					{
 						rdoBtn_interior.Checked = true;
-						iSaveFreqType = RET_DEV_FREQ_TYPE.TYPE23;
+						iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
 					}
-					else if (stWlanItem.Band == RET_DEV_FREQ_TYPE.TYPE2)
+					else if (stWlanItem.Band == RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24)
 					{
 						rdoBtn_outerior.Checked = true;
-						iSaveFreqType = RET_DEV_FREQ_TYPE.TYPE2;
+						iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
 					}
 				}
 			}
@@ -430,7 +431,7 @@ namespace Wireless_Settings_DIALOG2
 			{
 				// 設定情報の取得に失敗しました。
 				MessageBox.Show(Wireless_Settings_DIALOG2.Properties.Resources.String_err_GetInfoFail, asm_title.Title);
-				return (int)RET_DEV_RESULT.FAIL;
+				return (int)RET_INTERFACE.ERROR;
 			}
 
 			return iResult;
@@ -573,16 +574,16 @@ namespace Wireless_Settings_DIALOG2
 			// is skipped.
 			if (iSaveFreqType != (Wireless_Settings.WSET_Info.RET_DEV_FREQ_TYPE)(-2))
 			{
-				RET_DEV_FREQ_TYPE myFreq = RET_DEV_FREQ_TYPE.NOT_DEVICE;
+				RET_DEV_FREQ_TYPE myFreq = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_UNKNOWN;
 				if (rdoBtn_interior.Checked)
 				{
-					myFreq = RET_DEV_FREQ_TYPE.TYPE23;
-					info.Band = RET_DEV_FREQ_TYPE.TYPE23;
+					myFreq = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
+					info.Band = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO;
 				}
 				else if (rdoBtn_outerior.Checked)
 				{
-					myFreq = RET_DEV_FREQ_TYPE.TYPE2;
-					info.Band = RET_DEV_FREQ_TYPE.TYPE2;
+					myFreq = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
+					info.Band = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24;
 				}
 				else // どちらも選択されていない
 				{
@@ -600,7 +601,7 @@ namespace Wireless_Settings_DIALOG2
 				// WLANモードの取得
 				iResult = WirelessLanInfo.GetWLanFreqInfo(out iNowFreqType, ref stNowWlanItem);
 
-				if (iResult == (int)RET_DEV_RESULT.FAIL)
+				if (iResult == (int)RET_INTERFACE.ERROR)
 				{
                     // 取得失敗の場合
                     // 設定情報の保存に失敗しました。
@@ -609,7 +610,7 @@ namespace Wireless_Settings_DIALOG2
 					// the message.
 					return true;
 				}
-				else if (iResult == (int)RET_DEV_RESULT.REBOOT)
+				else if (iResult == (int)RET_INTERFACE.SERVICE_NOT_RUNNING)
 				{
                     //アクセサリのOn/Offの部分を再起動要求
                     // 設定変更後、再起動する必要があります。
@@ -666,7 +667,7 @@ namespace Wireless_Settings_DIALOG2
 			{
 				iResult = WirelessLanInfo.SetWLanFreqInfo(info);
 
-				if (iResult == (int)RET_DEV_RESULT.FAIL)
+				if (iResult == (int)RET_INTERFACE.ERROR)
 				{
                     // 設定情報の保存に失敗しました。
 					MessageBox.Show(Wireless_Settings_DIALOG2.Properties.Resources.String_err_SetDevFail, asm_title.Title);
@@ -674,7 +675,7 @@ namespace Wireless_Settings_DIALOG2
 					// or reboot notice as well.
 					return (RetVal);
 				}
-				else if (iResult == (int)RET_DEV_RESULT.REBOOT)
+				else if (iResult == (int)RET_INTERFACE.SERVICE_NOT_RUNNING)
 				{
 					//アクセサリのOn/Offの部分を再起動要求
                     // 設定変更後、再起動する必要があります。
