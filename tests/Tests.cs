@@ -170,6 +170,13 @@ static class Tests
         }
     }
 
+    static void RunThread(ThreadStart body)
+    {
+        Thread thread = new Thread(body);
+        thread.Start();
+        thread.Join();
+    }
+
     // ---- jobs ----
 
     static void Job01_StartWithoutServiceShowsRebootMessage()
@@ -318,7 +325,19 @@ static class Tests
         Check(client.IsConnected, "connected");
         StopService();
         Check(!client.WlanGetInfo(ref item) && !client.IsConnected, "call fails without service");
+        // While disconnected, calls take the IPC mutex: a thread that fails to get it must not
+        // cancel the owner's release, and a mutex left by an ended thread is taken once.
+        bool owner = (bool)Call(client, "PreCallIpcMethod"), other = true, after = false, abandoned, released = false;
+        RunThread(delegate { other = (bool)Call(client, "PreCallIpcMethod"); Call(client, "PostCallIpcMethod"); });
+        Call(client, "PostCallIpcMethod");
+        RunThread(delegate { after = (bool)Call(client, "PreCallIpcMethod"); Call(client, "PostCallIpcMethod"); });
+        RunThread(delegate { Call(client, "PreCallIpcMethod"); });
+        abandoned = (bool)Call(client, "PreCallIpcMethod");
+        Call(client, "PostCallIpcMethod");
+        RunThread(delegate { released = (bool)Call(client, "PreCallIpcMethod"); Call(client, "PostCallIpcMethod"); });
         client.Dispose();
+        Check(owner && !other && after, "released by its owner only");
+        Check(abandoned && released, "abandoned mutex taken once and released");
         object[] args = new object[] { 0, item };
         Check((int)AppType("WirelessLanInfo").GetMethod("GetWLanFreqInfo").Invoke(null, args) == (int)RET_INTERFACE.SERVICE_NOT_RUNNING, "SERVICE_NOT_RUNNING");
     }

@@ -122,7 +122,9 @@ namespace Wireless_Settings.WSET_Info
 
         #region Mutex制御
         protected Mutex ipcMutex = null;
-        protected bool getMutex = false;
+        // Per thread, since the mutex is owned by the thread that took it.
+        [ThreadStatic]
+        protected static bool getMutex;
 
         protected bool CreateIpcMutex()
         {
@@ -132,10 +134,10 @@ namespace Wireless_Settings.WSET_Info
             {
                 bool dmy;
 
-                // Everyone may only wait on the mutex, while LocalSystem gets full control, so any
-                // user process can synchronize on it.
+                // Everyone may wait on the mutex and release it, while LocalSystem gets full
+                // control, so any user process can synchronize on it.
                 SecurityIdentifier si = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-                MutexAccessRule rule = new MutexAccessRule(si, MutexRights.Synchronize, AccessControlType.Allow);
+                MutexAccessRule rule = new MutexAccessRule(si, MutexRights.Synchronize | MutexRights.Modify, AccessControlType.Allow);
                 MutexSecurity security = new MutexSecurity();
                 security.AddAccessRule(rule);
 
@@ -171,8 +173,8 @@ namespace Wireless_Settings.WSET_Info
         }
 
         /// <summary>
-        /// Opens the mutex on first use with Synchronize rights only, so it fails and returns false
-        /// when no process has created it yet.
+        /// Opens the mutex on first use with the rights to wait on it and release it, so it fails
+        /// and returns false when no process has created it yet.
         /// </summary>
         protected bool GetIpcMutex(int millisecondsTimeout)
         {
@@ -184,7 +186,7 @@ namespace Wireless_Settings.WSET_Info
                 {
                     try
                     {
-                        ipcMutex = Mutex.OpenExisting(IPC_MUTEX_NAME, MutexRights.Synchronize);
+                        ipcMutex = Mutex.OpenExisting(IPC_MUTEX_NAME, MutexRights.Synchronize | MutexRights.Modify);
                     }
                     catch (Exception ex)
                     {
@@ -200,8 +202,8 @@ namespace Wireless_Settings.WSET_Info
 
                 try
                 {
-                    // RETRY_TIMES - 1 gives at most 2 waits. An abandoned mutex is retried; a
-                    // timeout returns false at once without retrying.
+                    // A timeout returns false at once without retrying. An abandoned mutex is
+                    // already owned once the wait reports it, so it counts as taken.
                     for (cnt = 0; cnt < RETRY_TIMES - 1; cnt++)
                     {
                         try
@@ -211,8 +213,8 @@ namespace Wireless_Settings.WSET_Info
                         catch (AbandonedMutexException)
                         {
                             //  WaitOneの待機を巡っていたスレッドがミューテックスを解放しないで終了した
-                            //  リトライを行う
-                            continue;
+                            //  所有権はこのスレッドに移っている
+                            return true;
                         }
                     }
                     return false;
@@ -245,7 +247,7 @@ namespace Wireless_Settings.WSET_Info
 
         /// <summary>
         /// The mutex is taken only while disconnected. Once connected, calls go through without it,
-        /// and getMutex records whether a release is owed.
+        /// and getMutex records whether a release is owed by the calling thread.
         /// </summary>
         protected bool PreCallIpcMethod()
         {

@@ -73,6 +73,8 @@ namespace Wireless_Settings.WSET_Info
                         ChannelServices.UnregisterChannel(cliChannel);
                         cliChannel = null;
                     }
+
+                    CloseIpcMutex();
                 }
                 catch (Exception ex)
                 {
