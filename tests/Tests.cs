@@ -147,10 +147,15 @@ static class Tests
 
     static RET_DEV_FREQ_TYPE ServiceBand()
     {
+        return ServiceInfo().Band;
+    }
+
+    static WlanInfoItem ServiceInfo()
+    {
         WlanInfoItem item = new WlanInfoItem();
         object[] args = new object[] { 0, item };
         Check((int)AppType("WirelessLanInfo").GetMethod("GetWLanFreqInfo").Invoke(null, args) == 0, "band read");
-        return ((WlanInfoItem)args[1]).Band;
+        return (WlanInfoItem)args[1];
     }
 
     static void RunMain()
@@ -225,15 +230,18 @@ static class Tests
     static void Job05_OkWritesOtherBand()
     {
         StartService(1);
+        Call(AppType("WirelessLanInfo"), "SetTaskTrayIconShowOrNot", true);
         Form xp = Open("SettingDialog_NB_XP");
         Get<RadioButton>(xp, "rdoBtn_outerior").Checked = true;
         Get<Button>(xp, "button_ok").PerformClick();
         Check(xp.IsDisposed && ServiceBand() == RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24, "2.4GHz written");
+        Check(ServiceInfo().IconView, "tray icon choice kept in the record written");
         Form vista = Open("SettingDialog_NB_Vista_Win7");
         Check(Get<RadioButton>(vista, "rdoBtn_outerior").Checked, "new band read back");
         Get<RadioButton>(vista, "rdoBtn_interior").Checked = true;
         Call(vista, "button_apply_Click", null, EventArgs.Empty);
         Check(!vista.IsDisposed && ServiceBand() == RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO && Messages.Count == 0, "Apply writes and stays open");
+        Check(ServiceInfo().IconView, "tray icon choice kept by the Vista/Win7 dialog");
     }
 
     static void Job06_NoBandChosen()

@@ -62,9 +62,10 @@ namespace Wireless_Settings_DIALOG2
                         break;
                 }
             }
-			catch
+			catch (Exception ex)
             {
-                // Any exception from the dialog ends the program without a message.
+                // Any exception from the dialog ends the program without a message; it is logged.
+                Wireless_Settings.WSET_Info.LogOut.Error("Exception : {0}", ex);
                 Application.Exit();
 			}
         }

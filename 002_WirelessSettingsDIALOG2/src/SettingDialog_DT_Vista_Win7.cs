@@ -191,7 +191,8 @@ namespace Wireless_Settings_DIALOG2{
             catch
             {
                 // Any failure during construction reaches the caller only as a plain Exception,
-                // whichever step failed.
+                // whichever step failed. The form never closes, so InitializeWLAN is undone here.
+                try { UnInitializeWLAN(); } catch { }
                 throw new Exception();
             }
 
@@ -212,7 +213,7 @@ namespace Wireless_Settings_DIALOG2{
             {
                 string temp_directoryname = InstallDirecroty + "\\" + taskbar_icon_filename;
                 // Throws if the file cannot be started; the constructor ignores the result.
-                System.Diagnostics.Process.Start(temp_directoryname);
+                using (System.Diagnostics.Process.Start(temp_directoryname)) { }
             
             }
             catch
@@ -1097,6 +1098,7 @@ namespace Wireless_Settings_DIALOG2{
                     Graphics g   = this.CreateGraphics();
                     float    dpix = g.DpiX / 96;
                     float    dpiy = g.DpiY / 96;
+                    g.Dispose();
 
                     checkbox_top              = (int)(checkbox_top * dpiy);
                     VALUE_ADD_HEIGHT          = (int)(VALUE_ADD_HEIGHT * dpiy);

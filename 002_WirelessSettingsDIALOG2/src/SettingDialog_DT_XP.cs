@@ -198,6 +198,8 @@ namespace Wireless_Settings_DIALOG2
             catch
             {
                 // 初期化ではDLLの問題によるアプリの異常の表示はできない
+                // The form never closes, so InitializeWLAN is undone here.
+                try { UnInitializeWLAN(); } catch { }
                 throw new System.Exception();
             }
         }
@@ -215,7 +217,7 @@ namespace Wireless_Settings_DIALOG2
                 // 展開フォルダのパスで起動
                 string strTBPath = InstallDirecroty + "\\" + taskbar_icon_filename;
                 // Process.Start throws when the file is missing; the catch turns that into false.
-                System.Diagnostics.Process.Start(strTBPath);
+                using (System.Diagnostics.Process.Start(strTBPath)) { }
             }
             catch
             {
@@ -919,6 +921,7 @@ namespace Wireless_Settings_DIALOG2
                 Graphics g = this.CreateGraphics();
                 float dpix = g.DpiX;
                 float dpiy = g.DpiY;
+                g.Dispose();
 
                 // The scaling assumes a 96 DPI baseline, and the int cast truncates: at 144 DPI,
                 // 30 becomes 45, 15 becomes 22 and 7 becomes 10.

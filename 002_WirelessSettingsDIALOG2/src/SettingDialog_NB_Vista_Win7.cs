@@ -208,7 +208,7 @@ namespace Wireless_Settings_DIALOG2
                 // Returns false when the tray icon program cannot be started, even if the switch
                 // is on.
                 string file = InstallDirecroty + @"\" + taskbar_icon_filename;
-                Process.Start(file);
+                using (Process.Start(file)) { }
             }
             catch
             {
@@ -511,6 +511,8 @@ namespace Wireless_Settings_DIALOG2
                     MessageBox.Show(Properties.Resources.String_err_Set_Reboot, asm_title.Title);   // OSの再起動が必要です。OSの再起動実行後に本機能をご利用ください。
                     return true;
                 }
+                // The record written keeps the tray-icon choice just read.
+                this.info.IconView = oInfo.IconView;
 
                 // The write happens only when the chosen band differs from the band just re-read,
                 // so choosing the band the device already uses changes nothing on the device.
@@ -887,6 +889,7 @@ namespace Wireless_Settings_DIALOG2
                 // 37, and the 106 x 34 buttons become 132 x 42, each value truncated.
                 dX = Gra.DpiX / 96;
                 dY = Gra.DpiY / 96;
+                Gra.Dispose();
 
                 // These fields scale their own current value, so a second call would scale them
                 // again.

@@ -176,7 +176,7 @@ namespace Wireless_Settings_DIALOG2
                 // If the taskbar program in the install directory cannot be started, the method
                 // returns false.
                 string strTaskBarPath = InstallDirecroty + "\\" + taskbar_icon_filename;
-                Process myprocess = Process.Start(strTaskBarPath);
+                using (Process myprocess = Process.Start(strTaskBarPath)) { }
             }
             catch
             {
@@ -491,6 +491,9 @@ namespace Wireless_Settings_DIALOG2
                     MessageBox.Show(Wireless_Settings_DIALOG2.Properties.Resources.String_err_Set_Reboot, asm_title.Title);
                     return true;
                 }
+
+                // The record written keeps the tray-icon choice just read.
+                info.IconView = item.IconView;
 
                 if (pRadio != item.Band)
                 {
@@ -829,6 +832,7 @@ namespace Wireless_Settings_DIALOG2
                 Graphics target = this.CreateGraphics();
                 float dpi_w = target.DpiX / 96.0F;
                 float dpi_h = target.DpiY / 96.0F;
+                target.Dispose();
 
                 checkbox_top = (int)(checkbox_top * dpi_h);
                 VALUE_ADD_HEIGHT = (int)(VALUE_ADD_HEIGHT * dpi_h);

@@ -695,7 +695,7 @@ namespace Wireless_Settings_DIALOG2
 
                 // Process.Start throws if the file under the Program Files install folder is
                 // missing; the catch turns that into a false result.
-                Process.Start(s);
+                using (Process.Start(s)) { }
             }
             catch
             {
@@ -1316,6 +1316,8 @@ namespace Wireless_Settings_DIALOG2
                 }
                 else
                 {
+                    // The record written keeps the tray-icon choice just read.
+                    this.info.IconView = info.IconView;
                     // 違う値の場合はフラグを立てる
                     if (iSelFreqType != info.Band)
                     {
@@ -1367,7 +1369,7 @@ namespace Wireless_Settings_DIALOG2
             {
 
                 // The local read copy is out of scope here, so this passes the field info whose
-                // Band was set from the radio buttons.
+                // Band was set from the radio buttons and IconView from that read.
                 ret = WirelessLanInfo.SetWLanFreqInfo(info);
 
 
@@ -1556,6 +1558,7 @@ namespace Wireless_Settings_DIALOG2
                 // Float division, since DpiX is a float; 144 DPI gives 1.5.
                 float xsize = g.DpiX / 96; //100%サイズからの拡張倍率(X座標)
                 float ysize = g.DpiY / 96; //100%サイズからの拡張倍率(Y座標)
+                g.Dispose();
 
                 // Layout spacing uses the fractional factor: at 120 DPI VALUE_ADD_HEIGHT becomes
                 // (int)(30 * 1.25) = 37.

@@ -185,7 +185,7 @@ namespace Wireless_Settings_DIALOG2
 
 		/// <summary>
 		/// Item handed to SetWLanFreqInfo; Save_and_ChangeState sets its Band from the selected
-		/// radio button just before writing.
+		/// radio button and its IconView from the device just before writing.
 		/// </summary>
 		Wireless_Settings.WSET_Info.WlanInfoItem info;
 
@@ -263,9 +263,9 @@ namespace Wireless_Settings_DIALOG2
 			{
 				string processPath = InstallDirecroty + "\\" + taskbar_icon_filename;
 
-				// The Process object is not kept, so the tray program runs independently of this
-				// dialog.
-				System.Diagnostics.Process proc = System.Diagnostics.Process.Start(processPath);
+				// The Process object is released at once; the tray program runs independently of
+				// this dialog.
+				using (System.Diagnostics.Process proc = System.Diagnostics.Process.Start(processPath)) { }
 			}
 			catch
 			{
@@ -617,6 +617,9 @@ namespace Wireless_Settings_DIALOG2
 					MessageBox.Show(Wireless_Settings_DIALOG2.Properties.Resources.String_err_Set_Reboot, asm_title.Title);
 					return true;
 				}
+
+				// The record written keeps the tray-icon choice just read.
+				info.IconView = stNowWlanItem.IconView;
 
 				// 変更したモードと現状保持モードを比較して、差が出ていたら、きちんとアップデートしておく。
 				if (myFreq != stNowWlanItem.Band )
@@ -997,6 +1000,7 @@ namespace Wireless_Settings_DIALOG2
 				System.Drawing.Graphics g_temp = this.CreateGraphics();
 				float dpiX_temp = g_temp.DpiX/96.0F;
 				float dpiY_temp = g_temp.DpiY/96.0F;
+				g_temp.Dispose();
 
 				this.checkbox_top  = (int)(checkbox_top * dpiY_temp);
 

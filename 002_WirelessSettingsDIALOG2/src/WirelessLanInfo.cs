@@ -138,6 +138,11 @@ namespace Wireless_Settings_DIALOG2
                 {
                     LogOut.Info("Exception : {0}", e.Message);
                 }
+                finally
+                {
+                    if (volatileKey != null)
+                        volatileKey.Close();
+                }
 
                 return devType;
             }
@@ -168,6 +173,7 @@ namespace Wireless_Settings_DIALOG2
                         ret = false;
                         break;
                 }
+                sc_WirelessInfoService.Close();
             }
             catch (NotImplementedException)
             {
@@ -193,11 +199,11 @@ namespace Wireless_Settings_DIALOG2
         /// <returns></returns>
         public static int GetDeviceState()
         {
-            // Returns -2 when the service is not running. An exception returns the initial 0,
-            // which looks the same as a state of 0 from the service.
+            // Returns -2 when the service is not running. An exception returns -1, the same as a
+            // failed call to the service.
             LogOut.Enter();
 
-            int state = (int)0;
+            int state = (int)-1;
 
             if (WirelessServiceCheck() == false)
             {
@@ -332,6 +338,11 @@ namespace Wireless_Settings_DIALOG2
                 {
                     LogOut.Info("Exception : {0}", e.Message);
                 }
+                finally
+                {
+                    if (volatileKey != null)
+                        volatileKey.Close();
+                }
 
                 return show;
             }
@@ -353,6 +364,11 @@ namespace Wireless_Settings_DIALOG2
                 catch (Exception e)
                 {
                     LogOut.Info("Exception : {0}", e.Message);
+                }
+                finally
+                {
+                    if (volatileKey != null)
+                        volatileKey.Close();
                 }
 
                 return ost;

@@ -1,8 +1,9 @@
 // Stand-in for the Windows service "WSET_Info_Service" (the wireless-info service host), which is
 // not part of this code. It hosts the library's own RpcServerObject on the IPC port the client
 // calls (ipc://WSETRpcServerObject/RpcServerObject) and answers its six events from state it keeps
-// in memory: the band that was set is the band that is read back, and the tray-icon choice is kept
-// and written to the registry value TaskIcon that the dialog reads.
+// in memory: the record that was set (band and tray-icon choice) is the record that is read back, and
+// the tray-icon choice from WlanSetTaskTrayIcon is also written to the registry value TaskIcon that
+// the dialog reads.
 // Usage: mono WSET_Info_Service.exe [band] [deviceState]   (band: 0 = 2.4GHz, 1 = 5+2.4GHz, -1, -2)
 using System;
 using System.Runtime.Remoting;
@@ -60,6 +61,7 @@ namespace Wireless_Settings.WSET_Info.Stubs
             if (info.Band != RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24 && info.Band != RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO)
                 return false;
             band = info.Band;
+            iconView = info.IconView;
             Console.WriteLine("WlanSetInfo band={0}", band);
             return true;
         }
