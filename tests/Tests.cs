@@ -234,14 +234,16 @@ static class Tests
         Form xp = Open("SettingDialog_NB_XP");
         Get<RadioButton>(xp, "rdoBtn_outerior").Checked = true;
         Get<Button>(xp, "button_ok").PerformClick();
-        Check(xp.IsDisposed && ServiceBand() == RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24, "2.4GHz written");
-        Check(ServiceInfo().IconView, "tray icon choice kept in the record written");
+        WlanInfoItem written = ServiceInfo();
+        Check(xp.IsDisposed && written.Band == RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_OFDM24, "2.4GHz written");
+        Check(written.IconView, "tray icon choice kept in the record written");
         Form vista = Open("SettingDialog_NB_Vista_Win7");
         Check(Get<RadioButton>(vista, "rdoBtn_outerior").Checked, "new band read back");
         Get<RadioButton>(vista, "rdoBtn_interior").Checked = true;
         Call(vista, "button_apply_Click", null, EventArgs.Empty);
-        Check(!vista.IsDisposed && ServiceBand() == RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO && Messages.Count == 0, "Apply writes and stays open");
-        Check(ServiceInfo().IconView, "tray icon choice kept by the Vista/Win7 dialog");
+        written = ServiceInfo();
+        Check(!vista.IsDisposed && written.Band == RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_AUTO && Messages.Count == 0, "Apply writes and stays open");
+        Check(written.IconView, "tray icon choice kept by the Vista/Win7 dialog");
     }
 
     static void Job06_NoBandChosen()
