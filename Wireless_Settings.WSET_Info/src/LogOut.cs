@@ -32,12 +32,12 @@ namespace Wireless_Settings.WSET_Info
                 {
                     // Frame 1 is the caller of Error, so the logged class and method are the ones
                     // that asked for the message, not LogOut itself.
-                    StackFrame dlts = new StackFrame(1, true);
+                    StackFrame frame = new StackFrame(1, true);
                     dbg.TraceEvent(TraceEventType.Error, 0,
                         "[{0}]\t{1}.{2}\t{3}",
                         DateTime.Now.ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss.FFF"),
-                        dlts.GetMethod().ReflectedType.Name,
-                        dlts.GetMethod().Name,
+                        frame.GetMethod().ReflectedType.Name,
+                        frame.GetMethod().Name,
                         String.Format(msg, args));
                 }
             }
@@ -57,12 +57,12 @@ namespace Wireless_Settings.WSET_Info
                 // formatting.
                 if (dbg.Switch.ShouldTrace(TraceEventType.Warning))
                 {
-                    StackFrame dlts = new StackFrame(1, true);
+                    StackFrame frame = new StackFrame(1, true);
                     dbg.TraceEvent(TraceEventType.Warning, 0,
                         "[{0}]\t{1}.{2}\t{3}",
                         DateTime.Now.ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss.FFF"),
-                        dlts.GetMethod().ReflectedType.Name,
-                        dlts.GetMethod().Name,
+                        frame.GetMethod().ReflectedType.Name,
+                        frame.GetMethod().Name,
                         String.Format(msg, args));
                 }
             }
@@ -82,12 +82,12 @@ namespace Wireless_Settings.WSET_Info
                 // literal brace in msg throws and is swallowed.
                 if (dbg.Switch.ShouldTrace(TraceEventType.Information))
                 {
-                    StackFrame dlts = new StackFrame(1, true);
+                    StackFrame frame = new StackFrame(1, true);
                     dbg.TraceEvent(TraceEventType.Information, 0,
                         "[{0}]\t{1}.{2}\t{3}",
                         DateTime.Now.ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss.FFF"),
-                        dlts.GetMethod().ReflectedType.Name,
-                        dlts.GetMethod().Name,
+                        frame.GetMethod().ReflectedType.Name,
+                        frame.GetMethod().Name,
                         String.Format(msg, args));
                 }
             }
@@ -107,12 +107,12 @@ namespace Wireless_Settings.WSET_Info
                 // turns on entry and exit lines.
                 if (dbg.Switch.ShouldTrace(TraceEventType.Verbose))
                 {
-                    StackFrame dlts = new StackFrame(1, true);
+                    StackFrame frame = new StackFrame(1, true);
                     dbg.TraceEvent(TraceEventType.Verbose, 0,
                         "[{0}]\t{1}.{2}\t{3}",
                         DateTime.Now.ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss.FFF"),
-                        dlts.GetMethod().ReflectedType.Name,
-                        dlts.GetMethod().Name,
+                        frame.GetMethod().ReflectedType.Name,
+                        frame.GetMethod().Name,
                         String.Format(msg, args));
                 }
             }
@@ -131,12 +131,12 @@ namespace Wireless_Settings.WSET_Info
                 {
                     // Frame 1 is the method that called Enter; the line ends in "in" and carries
                     // no message.
-                    StackFrame dlts = new StackFrame(1, true);
+                    StackFrame frame = new StackFrame(1, true);
                     dbg.TraceEvent(TraceEventType.Verbose, 0,
                         "[{0}]\t{1}.{2}\tin",
                         DateTime.Now.ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss.FFF"),
-                        dlts.GetMethod().ReflectedType.Name,
-                        dlts.GetMethod().Name
+                        frame.GetMethod().ReflectedType.Name,
+                        frame.GetMethod().Name
                         );
                 }
             }
@@ -154,12 +154,12 @@ namespace Wireless_Settings.WSET_Info
                 if (dbg.Switch.ShouldTrace(TraceEventType.Verbose))
                 {
                     // Pairs with Enter; the line ends in "out".
-                    StackFrame dlts = new StackFrame(1, true);
+                    StackFrame frame = new StackFrame(1, true);
                     dbg.TraceEvent(TraceEventType.Verbose, 0,
                         "[{0}]\t{1}.{2}\tout",
                         DateTime.Now.ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss.FFF"),
-                        dlts.GetMethod().ReflectedType.Name,
-                        dlts.GetMethod().Name
+                        frame.GetMethod().ReflectedType.Name,
+                        frame.GetMethod().Name
                         );
                 }
             }
