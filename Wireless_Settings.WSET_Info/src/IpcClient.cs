@@ -35,7 +35,7 @@ namespace Wireless_Settings.WSET_Info
                     cliProperty["portName"] = ipcGroupName + typeof(IpcClient).UnderlyingSystemType.Name;
                     cliChannel = new IpcClientChannel(cliProperty, null);
                     LogOut.Info("Regist Client Channel");
-                    LogOut.Info("portName = {0}", (string)cliProperty["portName"]);
+                    LogOut.Info("portName = {0}", cliProperty["portName"]);
 
                     // false means the channel runs without the security setting; registering the
                     // same channel name twice in a process throws, which the catch below turns

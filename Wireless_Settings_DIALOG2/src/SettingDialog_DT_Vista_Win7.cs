@@ -51,7 +51,7 @@ namespace Wireless_Settings_DIALOG2{
         private WlanInfoItem info;
 
         // 保存された周波数タイプ
-        private RET_DEV_FREQ_TYPE iSaveFreqType = (RET_DEV_FREQ_TYPE)(-2);
+        private RET_DEV_FREQ_TYPE iSaveFreqType = RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_HIDE;
 
         /// <summary>
         /// Single-bit flags combined in current_data, settings_active_data and device_condition.
@@ -587,7 +587,7 @@ namespace Wireless_Settings_DIALOG2{
                 int i_Ret = 0;
 
                 //Wireless LANの状態の有無のためにラジオチェックスイッチが使用可能な場合
-                if (checkBox_wlan.Checked && iSaveFreqType != (RET_DEV_FREQ_TYPE)(-2))
+                if (checkBox_wlan.Checked && iSaveFreqType != RET_DEV_FREQ_TYPE.DEV_BAND_FREQ_HIDE)
                 {
 
                     //Wireless LANデバイス情報を取得する

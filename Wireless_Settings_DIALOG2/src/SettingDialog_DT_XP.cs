@@ -135,7 +135,7 @@ namespace Wireless_Settings_DIALOG2
         int device_condition;
 
         // インストール先ディレクトリ
-        private string InstallDirecroty = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + "\\OBRIVIA";
+        private string InstallDirecroty = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + "\\" + OBRIVIAProductName;
 
         // DLL情報取得
         private System.Reflection.AssemblyTitleAttribute asm_title;

@@ -39,7 +39,7 @@ namespace Wireless_Settings_DIALOG2
         /// <summary>
         /// The help file and the taskbar program are looked up in this folder under Program Files.
         /// </summary>
-        private string InstallDirecroty = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + "\\NECWSET";
+        private string InstallDirecroty = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + "\\" + NECWSETProductName;
         private const string help_filename = "NECWSET.chm";
         private const string taskbar_icon_filename = "WSET_TB.exe";
         private const string strDllPath = "WSET_DEV.dll";

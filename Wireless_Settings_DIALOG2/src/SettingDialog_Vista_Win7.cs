@@ -572,7 +572,7 @@ namespace Wireless_Settings_DIALOG2
         /// <summary>
         /// インストールディレクトリ
         /// </summary>
-        private string InstallDirecroty = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + @"\" + "NECWSET";
+        private string InstallDirecroty = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + @"\" + NECWSETProductName;
 
         /// <summary>
         /// Key value passed unchanged as the iKey argument to every WSET_DEV.dll call.

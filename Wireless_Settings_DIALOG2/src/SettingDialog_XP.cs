@@ -958,11 +958,9 @@ namespace Wireless_Settings_DIALOG2
 		// DLL側からのメッセージを受信するメソッド
 		protected override void WndProc(ref System.Windows.Forms.Message m)
 		{
-			// Any window message numbered 0x465 closes the dialog; base.WndProc still runs
+			// WSET_MSG_SETTING_DIALOG_CLOSE (0x465) closes the dialog; base.WndProc still runs
 			// afterwards, so the message also gets default handling.
-			int	message1	= m.Msg;
-
-			if (message1 == 0x465)
+			if (m.Msg == (int)WSETMessage.WSET_MSG_SETTING_DIALOG_CLOSE)
 			{
 				Close();
 			}

@@ -112,7 +112,7 @@ namespace Wireless_Settings_DIALOG2
 
             LogOut.Leave();
 
-            return retcd; ;
+            return retcd;
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace Wireless_Settings_DIALOG2
             // failed call to the service.
             LogOut.Enter();
 
-            int state = (int)-1;
+            int state = -1;
 
             if (WirelessServiceCheck() == false)
             {
