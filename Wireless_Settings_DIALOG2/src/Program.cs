@@ -25,14 +25,14 @@ namespace Wireless_Settings_DIALOG2
                 return;
             }
  
-            bool mutexAlreadyExists;
+            bool createdNew;
 
             // The out value is true when this call created the mutex, and false means another
             // instance owns it. The static field keeps the mutex referenced for the life of the
             // process.
-            _mutex = new Mutex(true, "NECWSET_DIALOG", out mutexAlreadyExists);
+            _mutex = new Mutex(true, "NECWSET_DIALOG", out createdNew);
 
-            if (mutexAlreadyExists == false)
+            if (createdNew == false)
             {
                 BringWindowToTop();
                 return;
